@@ -73,12 +73,15 @@ namespace BluOSPlayer
             }
             catch (Exception e)
             {
-                context.Response.StatusCode = 404;
                 answer = new XElement("error", new XElement("message", e.Message));
             }
-            var bytes = Encoding.UTF8.GetBytes(answer.ToString(SaveOptions.DisableFormatting));
-            context.Response.ContentType = "text/xml; charset=utf-8";
-            try { context.Response.OutputStream.Write(bytes); context.Response.Close(); } catch (Exception) { }
+            try
+            {
+                context.Response.ContentType = "text/xml; charset=utf-8";
+                context.Response.OutputStream.Write(Encoding.UTF8.GetBytes(answer.ToString(SaveOptions.DisableFormatting)));
+                context.Response.Close();
+            }
+            catch (Exception) { }
         }
 
         private XElement Answer(string path, System.Collections.Specialized.NameValueCollection query, string language)
