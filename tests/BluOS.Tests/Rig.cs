@@ -1,3 +1,4 @@
+using System.Text;
 using BluOSPlayer;
 using Newtonsoft.Json.Linq;
 using SimplHost;
@@ -72,7 +73,7 @@ namespace BluOS.Tests
                     Assert.Equal(Convert.ToInt32(frame.Substring(4, 4), 16), frame.Length - 8);
                     buffer += frame.Substring(8);
                     if (frame[3] == 'c') continue;
-                    messages.Add(JObject.Parse(buffer));
+                    messages.Add(JObject.Parse(Encoding.UTF8.GetString(Encoding.Latin1.GetBytes(buffer))));
                     buffer = "";
                 }
             return messages;
