@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Globalization;
 using System.Net;
 using System.Xml.Linq;
@@ -17,6 +18,7 @@ namespace Ultamation.SimplSharp.BluOS
     public partial class BluOSClient
     {
         private const int RetryMilliseconds = 2000;
+        private readonly BlockingCollection<string> commands = new BlockingCollection<string>();
         private readonly HttpClient http = new HttpClient { Timeout = Timeout.InfiniteTimeSpan };
         private readonly Dictionary<string, object> sent = new Dictionary<string, object>();
         private readonly object connectLock = new object();
@@ -29,6 +31,17 @@ namespace Ultamation.SimplSharp.BluOS
         private bool debug;
         private XElement status = new XElement("status");
         private List<BrowseItem> inputs = new List<BrowseItem>();
+
+        /// <summary>Commands go to the player one after another from a thread of their own, so that the
+        /// module's event does not wait for the player's answer.</summary>
+        public BluOSClient()
+        {
+            menu = NewMenu();
+            new Thread(() =>
+            {
+                foreach (var command in commands.GetConsumingEnumerable()) Guard(() => Get(command));
+            }) { IsBackground = true, Name = "BluOS commands" }.Start();
+        }
 
         public UShortDelegate UpdateConnectionState { get; set; }
         public StringDelegate CrpcMessageOut { get; set; }
@@ -105,7 +118,7 @@ namespace Ultamation.SimplSharp.BluOS
             if (input != null) Command(input.PlayUrl);
         }
 
-        private void Command(string pathAndQuery) => Guard(() => Get(pathAndQuery));
+        private void Command(string pathAndQuery) => commands.Add(pathAndQuery);
 
         /// <summary>Runs one job for the module; a failure is printed, never thrown back at the module.</summary>
         private void Guard(Action job)

@@ -31,14 +31,11 @@ namespace Ultamation.SimplSharp.BluOS
         private JArray connections = new JArray();
         private JObject lastPlayerProperties = new JObject();
 
-        public BluOSClient()
+        private Browser NewMenu() => new Browser(this, on => Event("MediaPlayerMenu1", "BusyChanged", new JObject { ["on"] = on, ["timeoutSec"] = 10 }), () =>
         {
-            menu = new Browser(this, on => Event("MediaPlayerMenu1", "BusyChanged", new JObject { ["on"] = on, ["timeoutSec"] = 10 }), () =>
-            {
-                var all = MenuProperties();
-                Event("MediaPlayerMenu1", "StateChanged", new JObject(MenuState.Select(all.Property)));
-            });
-        }
+            var all = MenuProperties();
+            Event("MediaPlayerMenu1", "StateChanged", new JObject(MenuState.Select(all.Property)));
+        });
 
         /// <summary>
         /// Takes the serial join's text: headers of 8 characters (version, tag, c or e, length in hex)
