@@ -21,12 +21,11 @@ namespace Ultamation.SimplSharp.BluOS
         private readonly BlockingCollection<string> commands = new BlockingCollection<string>();
         private readonly HttpClient http = new HttpClient { Timeout = Timeout.InfiniteTimeSpan };
         private readonly Dictionary<string, object> sent = new Dictionary<string, object>();
-        private readonly object connectLock = new object();
         private string baseUrl;
         private string adapterAddress;
         private string adapterMask;
         private string language = "";
-        private bool started;
+        private int started;
         private bool online;
         private bool debug;
         private XElement status = new XElement("status");
@@ -72,11 +71,7 @@ namespace Ultamation.SimplSharp.BluOS
         public void Initialise(ushort crpcPort, ushort adapter, string nameOrIp, ushort zone, string lang)
         {
             language = lang ?? "";
-            lock (connectLock)
-            {
-                if (started) return;
-                started = true;
-            }
+            if (Interlocked.Exchange(ref started, 1) == 1) return;
             if (IPAddress.TryParse(nameOrIp, out var address))
                 baseUrl = "http://" + address + ":" + (11000 + 10 * (Math.Max((int)zone, 1) - 1));
             else
@@ -109,8 +104,8 @@ namespace Ultamation.SimplSharp.BluOS
         public void SetLanguage(string code)
         {
             language = code ?? "";
-            Guard(() => browser.Reload());
-            Guard(() => menu.Reload());
+            Guard(browser.Reload);
+            Guard(menu.Reload);
         }
 
         private void PlayInput(BrowseItem input)
