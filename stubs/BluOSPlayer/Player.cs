@@ -1,5 +1,5 @@
 // Stand-in for a BluOS network player (a device): a plain HTTP server on 127.0.0.1 that answers the
-// player's API as ../shared/bluos-api.md describes, with made-up tracks, stations, presets and inputs,
+// player's HTTP API, with made-up tracks, stations, presets and inputs,
 // and that announces itself with LSDP on UDP 11430. Not the maker's software.
 using System.Globalization;
 using System.Net;
