@@ -64,15 +64,18 @@ namespace Ultamation.SimplSharp.BluOS
             }
         }
 
+        /// <summary>Sends one message in pieces; replies and events come from several threads, so the
+        /// pieces of one message go out together, never between the pieces of another.</summary>
         private void SendFramed(string tag, string json)
         {
             var text = Encoding.Latin1.GetString(Encoding.UTF8.GetBytes(json));
-            for (var at = 0; at < text.Length; at += PieceLength)
-            {
-                var piece = text.Substring(at, Math.Min(PieceLength, text.Length - at));
-                var frame = "2" + tag + (at + PieceLength < text.Length ? "c" : "e") + piece.Length.ToString("x4") + piece;
-                Guard(() => CrpcMessageOut?.Invoke(frame));
-            }
+            lock (joinPanels)
+                for (var at = 0; at < text.Length; at += PieceLength)
+                {
+                    var piece = text.Substring(at, Math.Min(PieceLength, text.Length - at));
+                    var frame = "2" + tag + (at + PieceLength < text.Length ? "c" : "e") + piece.Length.ToString("x4") + piece;
+                    Guard(() => CrpcMessageOut?.Invoke(frame));
+                }
         }
 
         /// <summary>Listens on the CRPC port at the adapter's address, when the port is not 0.</summary>
