@@ -170,7 +170,8 @@ namespace Ultamation.SimplSharp.BluOS
                 case "Crpc.RegisterEvent":
                 case "MediaPlayer1.RegisterEvent":
                 case "MediaPlayerMenu1.RegisterEvent":
-                    lock (registrations) registrations.Add((panel, target, (string)parameters["ev"], (string)parameters["handle"]));
+                    var registration = (panel, target, (string)parameters["ev"], (string)parameters["handle"]);
+                    lock (registrations) if (!registrations.Contains(registration)) registrations.Add(registration);
                     break;
                 case "Crpc.DeregisterEvent":
                 case "MediaPlayer1.DeregisterEvent":

@@ -31,7 +31,8 @@ namespace BluOS.Tests
         public void TransportReachesThePlayerAndStateChangedFollows()
         {
             using var rig = new Rig().Online();
-            rig.Crpc("2B", Call(1, "MediaPlayer1.RegisterEvent", @"{""ev"":""StateChanged"",""handle"":""h1""}"));
+            // A panel that starts again registers again, and still hears each change once.
+            for (var i = 0; i < 2; i++) rig.Crpc("2B", Call(1, "MediaPlayer1.RegisterEvent", @"{""ev"":""StateChanged"",""handle"":""h1""}"));
             rig.Crpc("2B", Call(2, "MediaPlayer1.Play"));
             Assert.Equal("success", (string)rig.Answer("2B", 2)["result"]);
             rig.WaitFor("IS_PLAYING_FB", "1");
@@ -40,6 +41,7 @@ namespace BluOS.Tests
             Assert.Equal("h1", (string)changed["params"]["handle"]);
             rig.Crpc("2B", Call(3, "MediaPlayer1.Repeat"));
             rig.WaitFor("REPEAT_ALL_FB", "1");
+            Assert.Single(rig.Messages("2B"), m => (string)m["params"]?["parameters"]?["PlayerState"] == "playing");
         }
 
         [Fact]
