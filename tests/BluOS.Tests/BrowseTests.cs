@@ -1,6 +1,6 @@
 namespace BluOS.Tests
 {
-    /// <summary>Jobs 10–13: presets, browsing, paging and search.</summary>
+    /// <summary>Presets, browsing, paging and search.</summary>
     public class BrowseTests
     {
         private static Rig InRadio(params string[] parameters)

@@ -4,7 +4,7 @@ using Newtonsoft.Json.Linq;
 
 namespace BluOS.Tests
 {
-    /// <summary>Job 16: a panel's media player object over CRPC.</summary>
+    /// <summary>A panel's media player object over CRPC.</summary>
     public class CrpcTests
     {
         private const string Register = @"{""jsonrpc"":""2.0"",""id"":1,""method"":""Crpc.Register"",""params"":{""ver"":""1.0"",""uuid"":""panel"",""name"":""Panel""}}";

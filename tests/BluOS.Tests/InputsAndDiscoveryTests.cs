@@ -1,6 +1,6 @@
 namespace BluOS.Tests
 {
-    /// <summary>Jobs 14–15 (inputs, language) and 2–3 (a player by name, the debug trace).</summary>
+    /// <summary>Inputs, language, a player found by name, and the debug trace.</summary>
     public class InputsAndDiscoveryTests
     {
         [Fact]

@@ -1,6 +1,6 @@
 namespace BluOS.Tests
 {
-    /// <summary>Jobs 1 and 4–9: connecting by address, transport, volume, mute, repeat, shuffle, now playing.</summary>
+    /// <summary>Connecting by address, transport, volume, mute, repeat, shuffle and now playing.</summary>
     public class PlaybackTests
     {
         [Fact]
